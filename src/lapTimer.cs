@@ -1,0 +1,103 @@
+using UnityEngine;
+using EasyRoads3D;
+using UnityEngine.UI;
+
+/// <summary>
+/// Player lap clock: tracks the current lap time and the total race time in whole seconds, and
+/// keeps the last lap and best lap values.
+/// </summary>
+public class lapTimer : MonoBehaviour {
+	private int startTimer;
+	public int Timer;
+	private int roundedTimer; int roundedTotal;
+	private string Current;
+	public string totals;
+
+	public int displaySeconds;
+	public int displayMinutes;
+	public int displayTSeconds;
+	public int displayTMinutes;
+	private string Last; int LastMinutes; int LastSeconds;
+	public string Best; public democheck dC;public int BestMinutes; public int BestSeconds;
+	public int Lastlap;
+	public Font font;
+	public string displaytime;
+	public Text CurrentTime;
+	public Text BestTime;
+	public int total;
+	private GUIStyle guiStyle = new GUIStyle();
+	// Use this for initialization
+	void Start () {
+		reset();
+		
+	}
+	public void reset() {
+		startTimer =(int) Time.time; 
+	}
+	public void save(){
+		LastMinutes = displayMinutes; 
+		LastSeconds = displaySeconds; 
+		Lastlap = ((LastMinutes * 60) + LastSeconds);
+		displaytime = string.Format("{0:00}:{1:00}",LastMinutes, LastSeconds);
+	}
+	/// <summary>
+	/// The first branch wins ties and every case where the last lap is no longer than the running
+	/// timer; because best() runs right after reset(), the timer is about 0 at that point.
+	/// </summary>
+	public void best(){
+		print(Lastlap);print(roundedTimer);
+			if(Lastlap <= roundedTimer)
+			{
+				BestMinutes = LastMinutes; 
+				BestSeconds = LastSeconds; 
+			}
+			else if (Lastlap >= roundedTimer)
+			{
+				BestMinutes = BestMinutes;
+				BestSeconds = BestSeconds;
+			}
+		Best = string.Format("{0:00}:{1:00}", BestMinutes, BestSeconds); 
+	}
+	
+	void OnGUI()
+	{	
+		guiStyle.fontSize = (int)(Screen.width*0.02f);
+		guiStyle.fontStyle = FontStyle.Bold;
+		float timeD = (Time.time - startTimer);
+		Timer = (int)timeD;
+		 // The total time is Time.time since the game started, not since the race began, so it
+		 // includes the menu and the countdown.
+		 total= (int)Time.time;
+		roundedTotal = Mathf.CeilToInt(total);
+		roundedTimer = Mathf.CeilToInt (Timer);
+		// Example: 125 seconds becomes 02:05.
+		displayTSeconds = (roundedTotal % 60);
+		displayTMinutes = (roundedTotal / 60);
+		displaySeconds = (roundedTimer % 60);
+		displayMinutes = (roundedTimer / 60);
+
+		Current = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
+		totals = string.Format("{0:00}:{1:00}", displayTMinutes, displayTSeconds);
+		
+		GUI.BeginGroup(new Rect (Screen.width*0.01f, Screen.height*0.01f, Screen.width*0.7f, Screen.height*0.3f));
+		GUI.skin.font = font;
+		GUI.contentColor = Color.white;
+		CurrentTime.text = Current.ToString();
+
+
+		GUI.EndGroup();
+		
+		Last = string.Format("{0:00}:{1:00}", LastMinutes, LastSeconds);
+		GUI.BeginGroup(new Rect (Screen.width*0.2f, Screen.height*0.01f, Screen.width*0.7f, Screen.height*0.3f));
+		GUI.skin.font = font;
+		GUI.contentColor = Color.white;
+		GUI.EndGroup();
+		
+		GUI.BeginGroup(new Rect (Screen.width*0.32f, Screen.height*0.01f, Screen.width*1f, Screen.height*1f));
+		GUI.skin.font = font;
+		GUI.contentColor = Color.white;
+		// The BestTime label shows the last lap time, not Best.
+		BestTime.text = Last.ToString();
+		GUI.EndGroup();
+	}
+}
