@@ -21,8 +21,8 @@ public class RCCCarCamera : MonoBehaviour {
 
 		// All cars are hidden first, so only the saved choice stays active.
 		disaball ();
-		// A saved value outside 0 to 14 activates no car and leaves the camera without a target.
-		switch(PlayerPrefs.GetInt("Cars"))
+		// A saved choice outside 1 to 15 activates no car and leaves the camera without a target.
+		switch(PlayerPrefs.GetInt("car", 1) - 1)
 		{
 		case 0 :
 			cars[0].SetActive(true);

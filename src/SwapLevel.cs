@@ -21,7 +21,7 @@ public class SwapLevel : MonoBehaviour {
 		public void Start () {
 				GetComponent<SwapLevel> ().enabled = true;
 				cars [nT.currentcar].SetActive (true);
-				cameras.transform.parent = cars [currentcar].transform;
+				cameras.transform.parent = cars [nT.currentcar].transform;
 		}
 	
 		// Update is called once per frame
@@ -55,22 +55,22 @@ public class SwapLevel : MonoBehaviour {
 						// 30 degrees of horizontal. For example, (0.9, 0.43) counts but (0.7, 0.7)
 						// does not. A zero-length tap normalizes to (0,0) and matches neither
 						// branch.
-						prevornext=true;
+						nT.prevornext=true;
 						fades.SetActive(true);
-						// A swipe only records the direction and starts a 2-second fade; this
-						// method never changes the shown car itself.
+						// A swipe records the direction and starts a 2-second fade-in; at its end
+						// fadde steps nT's car forward or back, then fades out and hides the fade.
 						fade.timer=2.0f;
-						fade.count=false;
-						fade.FadeOut();
+						fade.count=true;
+						fade.FadeIn();
 					}
 					//swipe right
 					if(currentSwipe.x > 0  && currentSwipe.y > -0.5f && currentSwipe.y <0.5f)
 					{
-						prevornext=false;
+						nT.prevornext=false;
 						fades.SetActive(true);
 						fade.timer=2.0f;
-						fade.count=false;
-						fade.FadeOut();
+						fade.count=true;
+						fade.FadeIn();
 						
 					}
 				
@@ -80,12 +80,12 @@ public class SwapLevel : MonoBehaviour {
 		public void prev()
 		{
 				print ("next");
-				// Steps forward and wraps from the last car back to 0. The old car is hidden
+				// Steps back and wraps from 0 to the last car. The old car is hidden
 				// before the new one is shown, so only one is active at a time.
-				if (nT.currentcar < cars.Length - 1) {
+				if (nT.currentcar > 0) {
 						cars [nT.currentcar].SetActive (false);
 
-						nT.currentcar = nT.currentcar + 1;
+						nT.currentcar = nT.currentcar - 1;
 						// The camera is reparented before the car is activated, so it is already
 						// attached when the car appears.
 						cameras.transform.parent = cars [nT.currentcar].transform;
@@ -94,7 +94,7 @@ public class SwapLevel : MonoBehaviour {
 				} else {
 						cars [nT.currentcar].SetActive (false);
 
-						nT.currentcar = 0;
+						nT.currentcar = cars.Length - 1;
 						cameras.transform.parent = cars [nT.currentcar].transform;
 						cars [nT.currentcar].gameObject.SetActive (true);
 

@@ -11,7 +11,7 @@ public class TrackMenuScript : MonoBehaviour
     public GameObject right;
     public Text BestTime;
     public int total = 2;
-    public LevelSwap lS;
+    public SwapLevelWeb lS;
 
     public Text demo;
     public GameObject Loading;

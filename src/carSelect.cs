@@ -87,8 +87,6 @@ public class carSelect : MonoBehaviour {
 		// car when the clicked one is still locked.
 		mC.back();
 		Debug.Log("car1");
-		// The key saved here is "car", counting from 1; carenabler reads a different key, "Cars",
-		// counting from 0.
 		PlayerPrefs.SetInt ("car" , 1);
 	}
 	void SelectedCharacter2()

@@ -2,7 +2,7 @@ using UnityEngine;
 using EasyRoads3D;
 
 /// <summary>
-/// Race scene setup: turns off every car, then turns on the one picked by the "Cars" preference and
+/// Race scene setup: turns off every car, then turns on the one picked by the "car" preference and
 /// attaches the main camera and the HUD text to it.
 /// </summary>
 public class carenabler : MonoBehaviour {
@@ -16,46 +16,44 @@ public class carenabler : MonoBehaviour {
 		disaball ();
 		// A value outside 0 to 5 matches no case, which leaves every car inactive and playerCar
 		// unassigned.
-		switch (PlayerPrefs.GetInt("Cars")) {
+		switch (PlayerPrefs.GetInt("car", 1) - 1) {
 			case 0:
 				cars[0].SetActive(true);
 				Camera.main.transform.parent = cars[0].transform;
 				playerCar = cars[0].transform;
-				// In every case the text is attached to cars[0]'s "steer" child, even though
-				// cars[0] itself stays inactive unless index 0 was chosen.
 				text.transform.parent = cars[0].transform.FindChild("steer");
 				break;
 			case 1:
 				cars[1].SetActive(true);
 				Camera.main.transform.parent = cars[1].transform;
 				playerCar = cars[1].transform;
-				text.transform.parent = cars[0].transform.FindChild("steer");
+				text.transform.parent = cars[1].transform.FindChild("steer");
 				break;
 			
 			case 2:
 				cars[2].SetActive(true);
 				Camera.main.transform.parent = cars[2].transform;
 				playerCar = cars[2].transform;
-				text.transform.parent = cars[0].transform.FindChild("steer");
+				text.transform.parent = cars[2].transform.FindChild("steer");
 				break;
 
 			case 3:
 				cars[3].SetActive(true);
 				Camera.main.transform.parent = cars[3].transform;
 				playerCar = cars[3].transform;
-				text.transform.parent = cars[0].transform.FindChild("steer");
+				text.transform.parent = cars[3].transform.FindChild("steer");
 				break;
 			case 4:
 				cars[4].SetActive(true);
 				Camera.main.transform.parent = cars[4].transform;
 				playerCar = cars[4].transform;
-				text.transform.parent = cars[0].transform.FindChild("steer");
+				text.transform.parent = cars[4].transform.FindChild("steer");
 				break;
 			case 5:
 				cars[5].SetActive(true);
 				Camera.main.transform.parent = cars[5].transform;
 				playerCar = cars[5].transform;
-				text.transform.parent = cars[0].transform.FindChild("steer");
+				text.transform.parent = cars[5].transform.FindChild("steer");
 				break;
 		}
 	
