@@ -106,7 +106,7 @@ public static class Scenes
 			ai[i].rl = results;
 			ai[i].cD = car.AddComponent<calculatedist> ();
 			ai[i].cD.pathgameobject = path;
-			ai[i].cD.distFromPath = 10;
+			ai[i].cD.distFromPath = 20;
 		}
 		ready.AICarmovement1 = ai[0].GetComponent<AIC> ();
 		ready.AICarmovement2 = ai[1].GetComponent<AIC> ();
