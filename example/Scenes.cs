@@ -123,8 +123,9 @@ public static class Scenes
 			lapmanager lM = car.AddComponent<lapmanager> ();
 			lM.lT = car.AddComponent<lapTimer> ();
 			lM.dC = car.AddComponent<democheck> ();
-			car.AddComponent<wrongway> ().warning = new GameObject ("wrong way");
-			car.GetComponent<wrongway> ().warning.transform.parent = hud.transform;
+			wrongway warning = car.AddComponent<wrongway> ();
+			warning.warning = new GameObject ("wrong way");
+			warning.warning.transform.parent = car.transform;
 			lM.rK = car.AddComponent<ranking> ();
 			RCCCarCameraConfig config = car.AddComponent<RCCCarCameraConfig> ();
 			config.distance = 6 + i;

@@ -18,7 +18,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		public string tag = "Untagged";
-		public readonly List<Component> components = new List<Component> ();
+		internal readonly List<Component> components = new List<Component> ();
 		public readonly Transform transform;
 		public bool activeSelf { get; private set; } = true;
 
@@ -79,8 +79,6 @@ namespace UnityEngine
 
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
-		public string tag { get { return gameObject.tag; } }
-
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 	}
 
@@ -106,7 +104,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Transform up;
-		public readonly List<Transform> children = new List<Transform> ();
+		internal readonly List<Transform> children = new List<Transform> ();
 		public Vector3 position;
 		public Quaternion rotation = Quaternion.Euler (0, 0, 0);
 
