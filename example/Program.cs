@@ -75,7 +75,7 @@ Selection ("back to the level selection");
 
 void Garage (string step)
 {
-	next nT = Player.Find<next> ("next");
+	next nT = menu.nT;
 	Animator car = nT.cars[nT.currentcar].GetComponent<Animator> ();
 	Animator buttons = menu.buttonset.GetComponent<Animator> ();
 	Console.WriteLine ($"{step}: shows {nT.cars[nT.currentcar].name}, lock {On (nT.Locked)}, unlock limit {nT.unlockLimit}, fade {On (nT.fades)}; "
