@@ -3,11 +3,12 @@ using EasyRoads3D;
 
 /// <summary>
 /// Lap timer for a computer-driven car: counts down laps from the "TotalLap" preference and, when
-/// the count reaches zero, stops the car and writes its name and last lap time into the shared
+/// the count reaches zero, stops the car and writes its name and race time into the shared
 /// ranking table.
 /// </summary>
 public class aitimer : MonoBehaviour {
 	int startTimer;
+	int raceStart;
 	public calculatedist cD;
 	public int total=2;
 	public int Timer;
@@ -29,6 +30,8 @@ public class aitimer : MonoBehaviour {
 	void Start () {
 		
 		ailap = 1;
+		reset();
+		raceStart = startTimer;
 		// If "TotalLap" was never saved, GetInt returns 0, so couter starts at 0 and its first
 		// decrement goes to -1, which means laper never records a finish.
 		total = PlayerPrefs.GetInt("TotalLap");
@@ -38,7 +41,7 @@ public class aitimer : MonoBehaviour {
 	
 	void OnTriggerExit (Collider car) 
 	{
-		if (this.gameObject.tag == "lap")
+		if (car.gameObject.tag == "lap")
 		{
 			// Time.time is truncated to whole seconds here, so every lap time shown is a whole
 			// number of seconds.
@@ -90,7 +93,8 @@ public class aitimer : MonoBehaviour {
 			// rl.incre is the next free slot in the shared rank arrays; every car that finishes
 			// advances it by one.
 			rl.rank[rl.incre] = this.gameObject.name;
-			rl.time[rl.incre] = displaytime;
+			int f = (int)Time.time - raceStart;
+			rl.time[rl.incre] = string.Format("{0:00}:{1:00}", f / 60, f % 60);
 			rl.incre = rl.incre + 1;
 		}
 		
@@ -112,7 +116,8 @@ public class aitimer : MonoBehaviour {
 		Current = string.Format("{0:00}:{1:00}", displayMinutes, displaySeconds);
 		
 		Last = string.Format("{0:00}:{1:00}", LastMinutes, LastSeconds);
-		if(Lastlap < roundedTimer)
+		// A best of 00:00 means no lap is done yet, so the first lap takes it.
+		if(BestMinutes * 60 + BestSeconds == 0 || Lastlap < BestMinutes * 60 + BestSeconds)
 		{
 			BestMinutes = LastMinutes; 
 			BestSeconds = LastSeconds; 

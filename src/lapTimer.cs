@@ -8,6 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class lapTimer : MonoBehaviour {
 	private int startTimer;
+	private int raceStart;
 	public int Timer;
 	private int roundedTimer; int roundedTotal;
 	private string Current;
@@ -29,7 +30,7 @@ public class lapTimer : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		reset();
-		
+		raceStart = startTimer;
 	}
 	public void reset() {
 		startTimer =(int) Time.time; 
@@ -41,12 +42,11 @@ public class lapTimer : MonoBehaviour {
 		displaytime = string.Format("{0:00}:{1:00}",LastMinutes, LastSeconds);
 	}
 	/// <summary>
-	/// The first branch wins ties and every case where the last lap is no longer than the running
-	/// timer; because best() runs right after reset(), the timer is about 0 at that point.
+	/// Keeps the faster of the last lap and the best so far; a best of 00:00 means none yet.
 	/// </summary>
 	public void best(){
 		print(Lastlap);print(roundedTimer);
-			if(Lastlap <= roundedTimer)
+			if(BestMinutes * 60 + BestSeconds == 0 || Lastlap <= BestMinutes * 60 + BestSeconds)
 			{
 				BestMinutes = LastMinutes; 
 				BestSeconds = LastSeconds; 
@@ -65,9 +65,8 @@ public class lapTimer : MonoBehaviour {
 		guiStyle.fontStyle = FontStyle.Bold;
 		float timeD = (Time.time - startTimer);
 		Timer = (int)timeD;
-		 // The total time is Time.time since the game started, not since the race began, so it
-		 // includes the menu and the countdown.
-		 total= (int)Time.time;
+		 // The total time counts from the race scene's start, so it includes the countdown.
+		 total= (int)Time.time - raceStart;
 		roundedTotal = Mathf.CeilToInt(total);
 		roundedTimer = Mathf.CeilToInt (Timer);
 		// Example: 125 seconds becomes 02:05.

@@ -69,7 +69,7 @@ public class lapmanager : MonoBehaviour {
 			
 			int TimeH;
 			int TimeE;
-			// The finish time is the total time since the game started, taken from the lap timer.
+			// The finish time is the total time since the race scene started, taken from the lap timer.
 			int f = Mathf.CeilToInt(lT.total);
 
 			TimeE = (f % 60);
@@ -174,10 +174,12 @@ public class lapmanager : MonoBehaviour {
 		
 		if(col.gameObject.tag == "lap")
 		{
-			// The order matters: save() stores the lap that just ended before reset() starts the
-			// clock again, and winner() reads counter after it has been decremented.
+			// The order matters: save() stores the lap that just ended and best() keeps it if it is
+			// the fastest before reset() starts the clock again, and winner() reads counter after it
+			// has been decremented.
 			counter--;
 			lT.save();
+			lT.best();
 			lT.reset();
 			///for lap increase
 			if(lap !=totalLap) //to increase if its not as much as the total

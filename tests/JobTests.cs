@@ -80,6 +80,9 @@ public class JobTests
 		sL.next ();
 		Assert.Equal (1, sL.nT.currentcar);
 		Assert.Same (sL.cars[1].transform, Camera.main.transform.parent);
+		Menu.garage ();
+		Engine.Frame ();
+		Assert.Same (sL.cars[1].transform, sL.cameras.transform.parent);
 		sL.prev ();
 		Assert.Equal (0, sL.nT.currentcar);
 		Assert.True (sL.cars[0].activeSelf && !sL.cars[1].activeSelf);
@@ -236,7 +239,10 @@ public class JobTests
 	[Fact]
 	public void AtTheFinishTheCarBrakesAndThePlaceGivesPrizeUnlockAndBestTime ()
 	{
-		Open ("Level1", ("TotalLap", 1), ("CurrentLevel", 1));
+		Open ("Mainpage", ("TotalLap", 1), ("CurrentLevel", 1));
+		Player.Wait (10);
+		Engine.Load ("Level1");
+		Engine.Frame ();
 		lapmanager lM = PlayerCar.GetComponent<lapmanager> ();
 		Until (() => lM.enable);
 		Engine.Frame ();
@@ -248,6 +254,14 @@ public class JobTests
 		Assert.Equal (1500, PlayerPrefs.GetInt ("NewMoney"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("UnlockLevel"));
 		Assert.Equal ("00:26", PlayerPrefs.GetString ("Level1Best"));
+		Assert.Equal ("1. AI1 00:24", lM.rL.rows[0].text);
+
+		Open ("Level1", ("TotalLap", 2), ("CurrentLevel", 1));
+		lM = PlayerCar.GetComponent<lapmanager> ();
+		Until (() => lM.counter == 1);
+		lM.cc2.topSpeed = 60;
+		Until (() => lM.enable);
+		Assert.Equal ("00:26", PlayerPrefs.GetString ("Level1Best"));
 	}
 
 	[Fact]
@@ -257,8 +271,10 @@ public class JobTests
 		ranksinlap results = Player.Find<ranksinlap> ("ranksinlap");
 		aitimer[] ai = PlayerCar.GetComponent<ranking> ().ai;
 		Until (() => ai.All (a => a.couter == 0));
+		Assert.All (ai, a => Assert.True (a.Lastlap < 30));
 		Assert.All (ai, a => Assert.True (a.ailap == 2 && !a.GetComponent<AIC> ().enabled && a.GetComponent<AIC> ().FrontLeftWheelCollider.brakeTorque == 2500));
 		Assert.Equal (new[] { "AI1", "AI2", "AI3", "AI4" }, results.rank.Where (r => r != "car1" && r != null));
+		Assert.Equal (results.time.OrderBy (t => t), results.time);
 	}
 
 	[Fact]
