@@ -20,7 +20,7 @@ public class RCCCarCamera : MonoBehaviour {
 	void  Start (){
 
 		// All cars are hidden first, so only the saved choice stays active.
-		disaball ();
+		disableall ();
 		// A saved choice outside 1 to 15 activates no car and leaves the camera without a target.
 		switch(PlayerPrefs.GetInt("car", 1) - 1)
 		{
@@ -95,7 +95,7 @@ public class RCCCarCamera : MonoBehaviour {
 
 	}
 
-	void disaball(){
+	void disableall(){
 		foreach(GameObject car in cars)
 		{
 			car.gameObject.SetActive(false);

@@ -4,29 +4,29 @@ public class SurfaceScript : MonoBehaviour {
 
 	void  Start (){
 
-		Material suraceMaterial;
+		Material surfaceMaterial;
 
 		if(transform.parent.GetComponent<MarkerScript>().objectScript.materialType == 0){
 
-			suraceMaterial = Instantiate(Resources.Load("surfaceMaterial", typeof (Material))) as Material;
+			surfaceMaterial = Instantiate(Resources.Load("surfaceMaterial", typeof (Material))) as Material;
 
 		}else{
 
 			// Alpha is applied to whichever material is chosen, so it only shows if that
 			// material's shader honours transparency.
-			suraceMaterial = Instantiate(Resources.Load("surfaceAlphaMaterial", typeof (Material))) as Material;
+			surfaceMaterial = Instantiate(Resources.Load("surfaceAlphaMaterial", typeof (Material))) as Material;
 
 		}
 
-		Color suraceMaterialColor = suraceMaterial.color;
+		Color surfaceMaterialColor = surfaceMaterial.color;
 
 
-		suraceMaterialColor.a = transform.parent.GetComponent<MarkerScript>().objectScript.surfaceOpacity;
+		surfaceMaterialColor.a = transform.parent.GetComponent<MarkerScript>().objectScript.surfaceOpacity;
 
-		suraceMaterial.color = suraceMaterialColor;
+		surfaceMaterial.color = surfaceMaterialColor;
 
 		// Each marker gets its own instance, so opacity changes stay per marker.
-		GetComponent<Renderer>().sharedMaterial = suraceMaterial;
+		GetComponent<Renderer>().sharedMaterial = surfaceMaterial;
 
 	}
 

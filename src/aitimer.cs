@@ -25,17 +25,17 @@ public class aitimer : MonoBehaviour {
 	public int ailap;
 	public int count;
 	public string displaytime;
-	public int couter; //count
+	public int counter; //count
 	// Use this for initialization
 	void Start () {
 		
 		ailap = 1;
 		reset();
 		raceStart = startTimer;
-		// If "TotalLap" was never saved, GetInt returns 0, so couter starts at 0 and its first
+		// If "TotalLap" was never saved, GetInt returns 0, so counter starts at 0 and its first
 		// decrement goes to -1, which means laper never records a finish.
 		total = PlayerPrefs.GetInt("TotalLap");
-		couter = total;
+		counter = total;
 
 	}
 	
@@ -57,7 +57,7 @@ public class aitimer : MonoBehaviour {
 	{
 		if(car.gameObject.tag == "lap")
 		{
-				couter--;
+				counter--;
 				// The lap time is copied from the values OnGUI last computed, so it can be up to
 				// one GUI frame old.
 				LastMinutes = displayMinutes; 
@@ -83,7 +83,7 @@ public class aitimer : MonoBehaviour {
 	}
 	void laper() {
 		
-		if(couter == 0)
+		if(counter == 0)
 		{
 			
 			
@@ -93,8 +93,8 @@ public class aitimer : MonoBehaviour {
 			// rl.incre is the next free slot in the shared rank arrays; every car that finishes
 			// advances it by one.
 			rl.rank[rl.incre] = this.gameObject.name;
-			int f = (int)Time.time - raceStart;
-			rl.time[rl.incre] = string.Format("{0:00}:{1:00}", f / 60, f % 60);
+			int raceTime = (int)Time.time - raceStart;
+			rl.time[rl.incre] = string.Format("{0:00}:{1:00}", raceTime / 60, raceTime % 60);
 			rl.incre = rl.incre + 1;
 		}
 		

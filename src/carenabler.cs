@@ -13,7 +13,7 @@ public class carenabler : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		disaball ();
+		disableall ();
 		// A value outside 0 to 5 matches no case, which leaves every car inactive and playerCar
 		// unassigned.
 		switch (PlayerPrefs.GetInt("car", 1) - 1) {
@@ -64,7 +64,7 @@ public class carenabler : MonoBehaviour {
 	}
 
 
-	void disaball(){
+	void disableall(){
 		
 		foreach (GameObject g in cars) {
 				g.gameObject.SetActive(false);

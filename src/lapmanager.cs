@@ -31,7 +31,7 @@ public class lapmanager : MonoBehaviour {
 	public int vehiclespeeds;
 	public Text unit;
 	public string total;
-	public int LevelMony;
+	public int LevelMoney;
 	public int currentLevel;
 	// Use this for initialization
 	void Start () {
@@ -67,16 +67,16 @@ public class lapmanager : MonoBehaviour {
 			GetComponent<RCCCarControllerV2>().enabled = false;
 			rL.rankingCollection.SetActive(true);
 			
-			int TimeH;
-			int TimeE;
+			int minutes;
+			int seconds;
 			// The finish time is the total time since the race scene started, taken from the lap timer.
-			int f = Mathf.CeilToInt(lT.total);
+			int raceTime = lT.total;
 
-			TimeE = (f % 60);
+			seconds = (raceTime % 60);
 			
-			TimeH = (f / 60);
+			minutes = (raceTime / 60);
 			
-			total = string.Format("{0:00}:{1:00}",TimeH, TimeE);
+			total = string.Format("{0:00}:{1:00}",minutes, seconds);
 			rL.rank[rL.incre] = this.gameObject.name;
 			rL.time[rL.incre] = total;
 			rL.incre = rL.incre + 1;
@@ -152,18 +152,18 @@ public class lapmanager : MonoBehaviour {
 				}
 		if(rK.currentRank == 1)
 		{
-			LevelMony = 2000;
-			PlayerPrefs.SetInt("NewMoney" , LevelMony);
+			LevelMoney = 2000;
+			PlayerPrefs.SetInt("NewMoney" , LevelMoney);
 		}
 		else if(rK.currentRank == 2)
 		{
-			LevelMony = 1500;
-			PlayerPrefs.SetInt("NewMoney" , LevelMony);
+			LevelMoney = 1500;
+			PlayerPrefs.SetInt("NewMoney" , LevelMoney);
 		}
 		else if(rK.currentRank == 3)
 		{
-			LevelMony = 700;
-			PlayerPrefs.SetInt("NewMoney" , LevelMony);
+			LevelMoney = 700;
+			PlayerPrefs.SetInt("NewMoney" , LevelMoney);
 		}
 		}
 

@@ -9,11 +9,11 @@ public class ranking : MonoBehaviour {
 	public int currentRank = 1;
 
 	public void rank () {
-		int counter = GetComponent<lapmanager>().counter;
+		int playerCounter = GetComponent<lapmanager>().counter;
 		currentRank = 1;
 		foreach (aitimer a in ai)
 		{
-			if (a.couter <= counter)
+			if (a.counter <= playerCounter)
 				currentRank++;
 		}
 	}

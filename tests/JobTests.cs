@@ -270,7 +270,7 @@ public class JobTests
 		Open ("Level1", ("TotalLap", 2));
 		ranksinlap results = Player.Find<ranksinlap> ("ranksinlap");
 		aitimer[] ai = PlayerCar.GetComponent<ranking> ().ai;
-		Until (() => ai.All (a => a.couter == 0));
+		Until (() => ai.All (a => a.counter == 0));
 		Assert.All (ai, a => Assert.True (a.Lastlap < 30));
 		Assert.All (ai, a => Assert.True (a.ailap == 2 && !a.GetComponent<AIC> ().enabled && a.GetComponent<AIC> ().FrontLeftWheelCollider.brakeTorque == 2500));
 		Assert.Equal (new[] { "AI1", "AI2", "AI3", "AI4" }, results.rank.Where (r => r != "car1" && r != null));

@@ -75,8 +75,8 @@ public class RuleTests
 		lM.counter = 2;
 		lM.rK.rank ();
 		Assert.Equal (1, lM.rK.currentRank);
-		ai[0].couter = 2;
-		ai[1].couter = 0;
+		ai[0].counter = 2;
+		ai[1].counter = 0;
 		lM.rK.rank ();
 		Assert.Equal (3, lM.rK.currentRank);
 	}
