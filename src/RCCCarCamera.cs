@@ -98,7 +98,7 @@ public class RCCCarCamera : MonoBehaviour {
 	void disableall(){
 		foreach(GameObject car in cars)
 		{
-			car.gameObject.SetActive(false);
+			car.SetActive(false);
 		}
 	}
 

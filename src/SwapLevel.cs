@@ -19,7 +19,7 @@ public class SwapLevel : MonoBehaviour {
 		public bool enable=true;
 		// Use this for initialization
 		public void Start () {
-				GetComponent<SwapLevel> ().enabled = true;
+				enabled = true;
 				cars [nT.currentcar].SetActive (true);
 				cameras.transform.parent = cars [nT.currentcar].transform;
 		}
@@ -89,14 +89,14 @@ public class SwapLevel : MonoBehaviour {
 						// The camera is reparented before the car is activated, so it is already
 						// attached when the car appears.
 						cameras.transform.parent = cars [nT.currentcar].transform;
-						cars [nT.currentcar].gameObject.SetActive (true);
+						cars [nT.currentcar].SetActive (true);
 
 				} else {
 						cars [nT.currentcar].SetActive (false);
 
 						nT.currentcar = cars.Length - 1;
 						cameras.transform.parent = cars [nT.currentcar].transform;
-						cars [nT.currentcar].gameObject.SetActive (true);
+						cars [nT.currentcar].SetActive (true);
 
 				}
 	}
@@ -108,14 +108,14 @@ public class SwapLevel : MonoBehaviour {
 
 					nT.currentcar = nT.currentcar + 1;
 					cameras.transform.parent = cars [nT.currentcar].transform;
-					cars [nT.currentcar].gameObject.SetActive (true);
+					cars [nT.currentcar].SetActive (true);
 
 			} else {
 					cars [nT.currentcar].SetActive (false);
 
 					nT.currentcar = 0;
 					cameras.transform.parent = cars [nT.currentcar].transform;
-					cars [nT.currentcar].gameObject.SetActive (true);
+					cars [nT.currentcar].SetActive (true);
 
 			}
 	}

@@ -44,12 +44,12 @@ public class SwapLevelWeb : MonoBehaviour {
 							if (currentcar < cars.Length - 1) {
 									cars [currentcar].SetActive (false);
 									currentcar = currentcar + 1;
-									cars [currentcar].gameObject.SetActive (true);
+									cars [currentcar].SetActive (true);
 		
 							} else {
 									cars [currentcar].SetActive (false);
 									currentcar = 0;
-									cars [currentcar].gameObject.SetActive (true);
+									cars [currentcar].SetActive (true);
 						
 							}
 					}
@@ -61,12 +61,12 @@ public class SwapLevelWeb : MonoBehaviour {
 							if (currentcar < 1) {
 									cars [currentcar].SetActive (false);
 									currentcar = cars.Length -1;
-									cars [currentcar].gameObject.SetActive (true);
+									cars [currentcar].SetActive (true);
 						
 							} else {
 									cars [currentcar].SetActive (false);
 									currentcar = currentcar - 1;
-									cars [currentcar].gameObject.SetActive (true);
+									cars [currentcar].SetActive (true);
 						
 							}
 					}

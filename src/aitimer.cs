@@ -107,9 +107,8 @@ public class aitimer : MonoBehaviour {
 	void OnGUI()
 	{
 		// Example: startTimer 10 and Time.time 135.7 give Timer 125, shown as 02:05.
-		float timeD = (Time.time - startTimer);
-		Timer = (int)timeD;
-		roundedTimer = Mathf.CeilToInt (Timer);
+		Timer = (int)(Time.time - startTimer);
+		roundedTimer = Timer;
 		displaySeconds = (roundedTimer % 60);
 		displayMinutes = (roundedTimer / 60);
 
@@ -121,11 +120,6 @@ public class aitimer : MonoBehaviour {
 		{
 			BestMinutes = LastMinutes; 
 			BestSeconds = LastSeconds; 
-		}
-		else if (Lastlap > roundedTimer)
-		{
-			BestMinutes = BestMinutes;
-			BestSeconds = BestSeconds;
 		}
 		Best = string.Format("{0:00}:{1:00}", BestMinutes, BestSeconds);
 	}

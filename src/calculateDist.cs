@@ -57,8 +57,6 @@ public class calculatedist : MonoBehaviour
 	{
 		path = pathgameobject.GetComponentsInChildren<Transform>();
 		
-		Vector3 pos = path[currentpath].position;
-		pos.y = this.transform.position.y;
 		Vector3 dirToMovePosition = transform.InverseTransformPoint(new Vector3(path[currentpath].position.x, this.transform.position.y, path[currentpath].position.z));
 		
 		if (dirToMovePosition.magnitude <= distFromPath) 
@@ -68,7 +66,7 @@ public class calculatedist : MonoBehaviour
 			if (currentpath < path.Length - 1)
 			{
 			
-				dist = dist - Vector3.Distance(path[currentpath].position ,path[currentpath+1].transform.position);
+				dist = dist - Vector3.Distance(path[currentpath].position ,path[currentpath+1].position);
 				
 				currentpath = currentpath + 1;
 			}

@@ -21,39 +21,39 @@ public class carenabler : MonoBehaviour {
 				cars[0].SetActive(true);
 				Camera.main.transform.parent = cars[0].transform;
 				playerCar = cars[0].transform;
-				text.transform.parent = cars[0].transform.FindChild("steer");
+				text.parent = cars[0].transform.FindChild("steer");
 				break;
 			case 1:
 				cars[1].SetActive(true);
 				Camera.main.transform.parent = cars[1].transform;
 				playerCar = cars[1].transform;
-				text.transform.parent = cars[1].transform.FindChild("steer");
+				text.parent = cars[1].transform.FindChild("steer");
 				break;
 			
 			case 2:
 				cars[2].SetActive(true);
 				Camera.main.transform.parent = cars[2].transform;
 				playerCar = cars[2].transform;
-				text.transform.parent = cars[2].transform.FindChild("steer");
+				text.parent = cars[2].transform.FindChild("steer");
 				break;
 
 			case 3:
 				cars[3].SetActive(true);
 				Camera.main.transform.parent = cars[3].transform;
 				playerCar = cars[3].transform;
-				text.transform.parent = cars[3].transform.FindChild("steer");
+				text.parent = cars[3].transform.FindChild("steer");
 				break;
 			case 4:
 				cars[4].SetActive(true);
 				Camera.main.transform.parent = cars[4].transform;
 				playerCar = cars[4].transform;
-				text.transform.parent = cars[4].transform.FindChild("steer");
+				text.parent = cars[4].transform.FindChild("steer");
 				break;
 			case 5:
 				cars[5].SetActive(true);
 				Camera.main.transform.parent = cars[5].transform;
 				playerCar = cars[5].transform;
-				text.transform.parent = cars[5].transform.FindChild("steer");
+				text.parent = cars[5].transform.FindChild("steer");
 				break;
 		}
 	
@@ -67,7 +67,7 @@ public class carenabler : MonoBehaviour {
 	void disableall(){
 		
 		foreach (GameObject g in cars) {
-				g.gameObject.SetActive(false);
+				g.SetActive(false);
 			}
 		}
 }

@@ -57,21 +57,18 @@ public class democheck : MonoBehaviour {
 		
 	void OnGUI()
 	{
-		string text = System.String.Format(dist.ToString("0")+"m");
 	}
 	void decre1()
 	{
 		path = checkpointpaths[currentCheck].GetComponentsInChildren<Transform>();
 		
-		Vector3 pos = path[currentpath].position;
-		pos.y = this.transform.position.y;
 		Vector3 dirToMovePosition = transform.InverseTransformPoint(new Vector3(path[currentpath].position.x, this.transform.position.y, path[currentpath].position.z));
 		
 		if (dirToMovePosition.magnitude <= distFromPath) 
 		{
 			if (currentpath < path.Length - 1)
 			{
-				dist = dist - Vector3.Distance(path[currentpath+1].position ,path[currentpath].transform.position);
+				dist = dist - Vector3.Distance(path[currentpath+1].position ,path[currentpath].position);
 				x = x + 1;
 			}
 			else 

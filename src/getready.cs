@@ -41,7 +41,7 @@ public class getready : MonoBehaviour {
 		if(enable == false)
 		{
 			player = cc.playerCar;
-			player.transform.GetComponent<RCCCarControllerV2>().enabled = false;
+			player.GetComponent<RCCCarControllerV2>().enabled = false;
 		}
 	}
 	void Update()

@@ -51,11 +51,6 @@ public class lapTimer : MonoBehaviour {
 				BestMinutes = LastMinutes; 
 				BestSeconds = LastSeconds; 
 			}
-			else if (Lastlap >= roundedTimer)
-			{
-				BestMinutes = BestMinutes;
-				BestSeconds = BestSeconds;
-			}
 		Best = string.Format("{0:00}:{1:00}", BestMinutes, BestSeconds); 
 	}
 	
@@ -63,12 +58,11 @@ public class lapTimer : MonoBehaviour {
 	{	
 		guiStyle.fontSize = (int)(Screen.width*0.02f);
 		guiStyle.fontStyle = FontStyle.Bold;
-		float timeD = (Time.time - startTimer);
-		Timer = (int)timeD;
+		Timer = (int)(Time.time - startTimer);
 		 // The total time counts from the race scene's start, so it includes the countdown.
 		 total= (int)Time.time - raceStart;
-		roundedTotal = Mathf.CeilToInt(total);
-		roundedTimer = Mathf.CeilToInt (Timer);
+		roundedTotal = total;
+		roundedTimer = Timer;
 		// Example: 125 seconds becomes 02:05.
 		displayTSeconds = (roundedTotal % 60);
 		displayTMinutes = (roundedTotal / 60);
@@ -81,7 +75,7 @@ public class lapTimer : MonoBehaviour {
 		GUI.BeginGroup(new Rect (Screen.width*0.01f, Screen.height*0.01f, Screen.width*0.7f, Screen.height*0.3f));
 		GUI.skin.font = font;
 		GUI.contentColor = Color.white;
-		CurrentTime.text = Current.ToString();
+		CurrentTime.text = Current;
 
 
 		GUI.EndGroup();
@@ -96,7 +90,7 @@ public class lapTimer : MonoBehaviour {
 		GUI.skin.font = font;
 		GUI.contentColor = Color.white;
 		// The BestTime label shows the last lap time, not Best.
-		BestTime.text = Last.ToString();
+		BestTime.text = Last;
 		GUI.EndGroup();
 	}
 }

@@ -43,8 +43,7 @@ public class lapmanager : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// -1 is Unity's SleepTimeout.NeverSleep, which keeps the screen awake during the race.
-		Screen.sleepTimeout = (int) -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		vehiclespeeds = (int)cc2.speed;
 		
 		CurrentSpeed.text = vehiclespeeds.ToString() ;
@@ -139,7 +138,6 @@ public class lapmanager : MonoBehaviour {
 	void OnGUI () {
 		guiStyle.fontSize = (int)(Screen.width*0.02f);
 		guiStyle.fontStyle = FontStyle.Bold;
-		string text = System.String.Format("{0}", lap);
 		GUI.skin.font = font;
 		GUI.contentColor = Color.white;
 		LapTimer.text = lap + " / " + totalLap;
